@@ -15,6 +15,7 @@ public static class Play
 {
     static StringWriter output;
 
+    /// <summary>Starts afresh, or on a saved game holding these prefs.</summary>
     public static void Start(params (string key, int value)[] prefs)
     {
         Engine.Reset();
@@ -26,9 +27,16 @@ public static class Play
         UnityPurchasing.paying = false;
         output = new StringWriter();
         Console.SetOut(output);
+        if (prefs.Length > 0) Saved();
         foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
         Scenes.Register();
         Engine.Start("Start");
+    }
+
+    static void Saved()
+    {
+        PlayerPrefs.SetInt("isStarForFirstTime", 0);
+        PlayerPrefs.SetInt("isStartForFirstTime", 0);
     }
 
     /// <summary>Runs the commands and returns what they printed.</summary>
@@ -43,7 +51,7 @@ public static class Play
     /// <summary>Opens a level through the Start screen and the level select.</summary>
     public static void Open(int mode, int level)
     {
-        PlayerPrefs.SetInt("isStartForFirstTime", 0);
+        Saved();
         PlayerPrefs.SetInt("mode" + mode, 1);
         PlayerPrefs.SetInt("Level" + level + "_" + mode, 1);
         Do("click mode" + mode, "click " + level);
@@ -54,10 +62,38 @@ public static class Play
 
     public static string At(Vector3 p) { return p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 
-    /// <summary>Draws the answer of the open level, 0-based dot indices, with one press and moves.</summary>
+    /// <summary>The open level's answer, as the game's own Euler gives it for a hint.</summary>
+    public static int[] Answer()
+    {
+        ToaDoController toaDo = Find<ToaDoController>();
+        toaDo.Euler();
+        int[] answer = toaDo.ListDapAn.ToArray();
+        toaDo.ListDapAn.Clear();
+        return answer;
+    }
+
+    /// <summary>Presses the lit dot, then moves to each dot that lights up next, as long as one does.</summary>
+    public static void FollowHint()
+    {
+        GameController gm = Find<GameController>();
+        string verb = "down ";
+        for (int step = 0; step < 100 && !gm.win; step++)
+        {
+            Do("frames 1");
+            dotController lit = gm.listDot.Take(gm.toaDo.NumberDot).FirstOrDefault(d => d.sp.color == Color.green);
+            if (lit == null) return;
+            Do(verb + At(lit.transform.position));
+            verb = "move ";
+        }
+    }
+
+    /// <summary>
+    /// Draws through these dots of the open level (0-based) with a press and moves, then lets the
+    /// frame pass in which the game sees the last move.
+    /// </summary>
     public static string Draw(params int[] dots)
     {
         GameController gm = Find<GameController>();
-        return Do(dots.Select((d, i) => (i == 0 ? "down " : "move ") + At(gm.listDot[d].transform.position)).ToArray());
+        return Do(dots.Select((d, i) => (i == 0 ? "down " : "move ") + At(gm.listDot[d].transform.position)).Append("frames 1").ToArray());
     }
 }
