@@ -156,13 +156,10 @@ public class GameController : MonoBehaviour
             {
 
                 // Once NumberPlay reaches timeToRate (7 by default), the rate prompt shows instead
-                // of the fade, and only if the game has not been rated.
-                if (PlayerPrefs.GetInt("NumberPlay") >= timeToRate)
+                // of the fade while the game has not been rated; once rated, the fade always runs.
+                if (PlayerPrefs.GetInt("NumberPlay") >= timeToRate && PlayerPrefs.GetInt("Rated") == 0)
                 {
-                    if(PlayerPrefs.GetInt("Rated")==0)
-                    {
-                        pn_rate.active = true;
-                    }    
+                    pn_rate.active = true;
                 }
                 else
                 {

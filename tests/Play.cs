@@ -27,16 +27,14 @@ public static class Play
         UnityPurchasing.paying = false;
         output = new StringWriter();
         Console.SetOut(output);
-        if (prefs.Length > 0) Saved();
+        if (prefs.Length > 0)
+        {
+            PlayerPrefs.SetInt("isStarForFirstTime", 0);
+            PlayerPrefs.SetInt("isStartForFirstTime", 0);
+        }
         foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
         Scenes.Register();
         Engine.Start("Start");
-    }
-
-    static void Saved()
-    {
-        PlayerPrefs.SetInt("isStarForFirstTime", 0);
-        PlayerPrefs.SetInt("isStartForFirstTime", 0);
     }
 
     /// <summary>Runs the commands and returns what they printed.</summary>
@@ -48,13 +46,12 @@ public static class Play
         return output.ToString().Substring(from);
     }
 
-    /// <summary>Opens a level through the Start screen and the level select.</summary>
-    public static void Open(int mode, int level)
+    /// <summary>Starts on a saved game where this level is open, and opens it through the Start screen.</summary>
+    public static GameController Open(int mode, int level, params (string, int)[] prefs)
     {
-        Saved();
-        PlayerPrefs.SetInt("mode" + mode, 1);
-        PlayerPrefs.SetInt("Level" + level + "_" + mode, 1);
+        Start(prefs.Append(("mode" + mode, 1)).Append(("Level" + level + "_" + mode, 1)).ToArray());
         Do("click mode" + mode, "click " + level);
+        return Find<GameController>();
     }
 
     public static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }

@@ -5,18 +5,11 @@ using Xunit;
 /// <summary>Jobs 3, 4 and 5: drawing, winning and the stars, through the scenes as the host builds them.</summary>
 public class PlayTests
 {
-    static GameController Open(int mode, int level, params (string, int)[] prefs)
-    {
-        Play.Start(prefs);
-        Play.Open(mode, level);
-        return Play.Find<GameController>();
-    }
-
     [Fact]
     public void DrawingUsesAPassAMoveAndGoesOnFromTheLastDotAfterARelease()
     {
         // Level 1 of mode 1: lines 0-3, 1-0 and 3-2, one pass each.
-        GameController gm = Open(1, 1);
+        GameController gm = Play.Open(1, 1);
         string said = Play.Draw(1, 0);
         Assert.Contains("Sound: note0", said);
         Assert.Contains("Sound: note1", said);
@@ -39,14 +32,14 @@ public class PlayTests
     public void AOneWayLineShowsItsArrowAndTakesOnlyItsDirection()
     {
         // Level 6 of mode 1: line 0 goes one way from dot 2 to dot 0.
-        GameController gm = Open(1, 6);
+        GameController gm = Play.Open(1, 6);
         Assert.True(gm.listLine[0].mt.gameObject.activeInHierarchy);
         Assert.Contains("arrow (0.55, -1.95) angle", Play.Do("show"));
         Assert.NotEqual(0, gm.listLine[0].mt.transform.localEulerAngles.z);
         Play.Draw(0, 2);
         Assert.Equal(1, gm.listLine[0].check);
 
-        gm = Open(1, 6);
+        gm = Play.Open(1, 6);
         Play.Draw(2, 0);
         Assert.Equal(0, gm.listLine[0].check);
     }
@@ -54,7 +47,7 @@ public class PlayTests
     [Fact]
     public void TheLastPassWinsCountsOpensTheNextLevelAndBringsTheWinPanel()
     {
-        GameController gm = Open(1, 1);
+        GameController gm = Play.Open(1, 1);
         string said = Play.Draw(Play.Answer());
         Assert.True(gm.win);
         Assert.Contains("Sound: win", said);
@@ -77,7 +70,7 @@ public class PlayTests
     [Fact]
     public void WinningLevel30OfMode1OpensMode2AndLevel50OfMode2OpensMode3()
     {
-        GameController gm = Open(1, 1);
+        GameController gm = Play.Open(1, 1);
         GameController.level = 30;
         gm.openLevel();
         Assert.Equal(1, Play.Pref("mode2"));
@@ -94,7 +87,7 @@ public class PlayTests
     [Fact]
     public void TheShipAwardsStarsByTimeAndTheTotalGrowsOnlyByANewBest()
     {
-        GameController gm = Open(1, 1, ("StarNumber", 10));
+        GameController gm = Play.Open(1, 1, ("StarNumber", 10));
         Play.Do("frames 900");
         Play.Draw(Play.Answer());
         Assert.InRange(gm.timePlay.timePlay, 16.3f, 19f);

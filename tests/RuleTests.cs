@@ -63,9 +63,7 @@ public class RuleTests
     [Fact]
     public void CheckLineUsesOnePassAMoveAndOnlyForwardOnAOneWayLine()
     {
-        Play.Start();
-        Play.Open(1, 1);
-        GameController gm = Play.Find<GameController>();
+        GameController gm = Play.Open(1, 1);
         lineController line = gm.listLine[50];
         line.initDote(gm.listDot[0], gm.listDot[1], 2, true);
         Assert.Equal(Color.red, line.line.material.color);
