@@ -38,7 +38,7 @@ namespace Host
 
         class LevelFile
         {
-            public List<ToaDoController.initMode> ListInitMode;
+            public List<ToaDoController.initMode> ListInitMode { get; set; }
         }
 
         static Sprite Sp(string name)
