@@ -12,7 +12,7 @@ public class RuleTests
         ToaDoController.initLevel level = new ToaDoController.initLevel
         {
             DotNumber = starts.Concat(ends).Max() + 1, LineNumber = starts.Length, StartDotLevel = startDot, Time = 10, DapAnSt = answer,
-            listToaDo = Enumerable.Repeat(new Vector2(0, 0), starts.Concat(ends).Max() + 1).ToList(),
+            listToaDo = Enumerable.Repeat(new Vector2(), starts.Concat(ends).Max() + 1).ToList(),
             ListStartDote = starts.ToList(), ListEndtDote = ends.ToList(), listCheckLine = passes.ToList(), chieu = oneWay.ToList()
         };
         GameObject g = new GameObject("ToaDoController");

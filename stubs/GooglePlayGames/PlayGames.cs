@@ -29,7 +29,7 @@ namespace GooglePlayGames
         public static PlayGamesPlatform Instance { get; private set; }
         readonly LocalUser user = new LocalUser();
         /// <summary>Best score per board.</summary>
-        public readonly Dictionary<string, long> scores = new Dictionary<string, long>();
+        readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 
         public static PlayGamesPlatform InitializeInstance(PlayGamesClientConfiguration config)
         {

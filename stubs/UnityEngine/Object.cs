@@ -68,16 +68,12 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         internal bool awoken, started;
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {

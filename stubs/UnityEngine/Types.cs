@@ -11,7 +11,6 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
     }
 
@@ -112,14 +111,14 @@ namespace UnityEngine
     /// <summary>A real GET, finished when constructed; error is null on success.</summary>
     public class WWW
     {
-        public string text, error;
+        public string error;
 
         public WWW(string url)
         {
             try
             {
                 using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
-                    text = client.GetStringAsync(url).GetAwaiter().GetResult();
+                    client.GetStringAsync(url).GetAwaiter().GetResult();
             }
             catch (Exception e) { error = e.Message; }
         }
@@ -178,7 +177,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         bool authenticated { get; }
-        string userName { get; }
         void Authenticate(Action<bool> callback);
     }
 
