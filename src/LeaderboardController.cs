@@ -17,8 +17,8 @@ public class LeaderboardController : MonoBehaviour {
     }
 
     private static LeaderboardController instance;
-    private const string LEADERBOARD_LEVEL_RANKING = "LEVEL_LEADERBOARD_ID_PLACEHOLDER";
-    private const string LEADERBOARD_STAR_RANKING = "STAR_LEADERBOARD_ID_PLACEHOLDER";
+    private const string LEADERBOARD_LEVEL_RANKING = GPGSIds.leaderboard_touching_drawing_level_ranking;
+    private const string LEADERBOARD_STAR_RANKING = GPGSIds.leaderboard_touching_drawing_star_ranking;
 
     void Awake()
     {

@@ -51,7 +51,7 @@ public class ServiceTests
 
         Social.localUser.Authenticate(success => Assert.True(success));
         said = Play.Do("click leaderboard");
-        Assert.Contains("Leaderboard LEVEL_LEADERBOARD_ID_PLACEHOLDER: Player 4", said);
-        Assert.Contains("Leaderboard STAR_LEADERBOARD_ID_PLACEHOLDER: Player 6", said);
+        Assert.Contains("Leaderboard " + GPGSIds.leaderboard_touching_drawing_level_ranking + ": Player 4", said);
+        Assert.Contains("Leaderboard " + GPGSIds.leaderboard_touching_drawing_star_ranking + ": Player 6", said);
     }
 }
