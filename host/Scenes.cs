@@ -72,9 +72,9 @@ namespace Host
             return i;
         }
 
-        static SpriteRenderer Spr(string name, Transform parent, float x, float y, string sprite, bool active = true)
+        static SpriteRenderer Spr(string name, Transform parent, float x, float y, string sprite)
         {
-            SpriteRenderer s = Add<SpriteRenderer>(Obj(name, parent, x, y, active));
+            SpriteRenderer s = Add<SpriteRenderer>(Obj(name, parent, x, y));
             s.sprite = Sp(sprite);
             return s;
         }
@@ -95,14 +95,9 @@ namespace Host
             return c;
         }
 
-        static void Common()
-        {
-            Add<Camera>(Obj("Main Camera")).gameObject.tag = "MainCamera";
-        }
-
         static void BuildStart()
         {
-            Common();
+            Add<Camera>(Obj("Main Camera"));
             GameObject sound = Obj("SoundController");
             Add<AudioSource>(sound);
             Add<SoundController>(sound).listSound = new[] { "note0", "note1", "note2", "note3", "note4", "note5", "note6", "note7", "button", "hint", "hintOver", "win", "gameOver" }
@@ -191,7 +186,7 @@ namespace Host
     
         static void BuildPlay()
         {
-            Common();
+            Add<Camera>(Obj("Main Camera"));
             GameObject data = Obj("ToaDoController");
             ToaDoController toaDo = Add<ToaDoController>(data);
             toaDo.ListInitMode = Levels();

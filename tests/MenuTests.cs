@@ -58,9 +58,9 @@ public class MenuTests
         Assert.Equal(0, levels.panelButtonController.transform.position.x, 3);
 
         Assert.Contains("No active button 3", Play.Do("click 3"));
-        Play.Do("click 2");
+        screen = Play.Do("click 2", "show");
         Assert.Equal(2, GameController.level);
-        Assert.NotNull(Play.Find<GameController>());
+        Assert.Equal(Host.Scenes.Levels()[0].listLevel[1].DotNumber, Count(screen, "\ndot ("));
         Play.Start(("Level2_1", 1));
         Assert.Contains("StartScreen", Play.Do("click mode1", "click back", "show"));
     }
