@@ -70,12 +70,12 @@ public class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds 51 more dots and 51 more lines to the lists, so the pool grows with every
-    /// hint; only the first NumberDot and NumberLine entries are placed and used.
+    /// The first call fills the pool with 51 dots and 51 lines; later calls (the hints) reuse it.
+    /// Only the first NumberDot and NumberLine entries are placed and used.
     /// </summary>
     public void init()
     {
-        for (int i = 0; i <= 50; i++)
+        for (int i = listDot.Count; i <= 50; i++)
         {
             listDot.Add((dotController)Instantiate(dot));
             // stt is the dot's index in listDot, which toaDo's start, end and answer indices refer
@@ -83,7 +83,7 @@ public class GameController : MonoBehaviour
             listDot[i].stt = i;
         }
             
-        for (int i = 0; i <= 50; i++)
+        for (int i = listLine.Count; i <= 50; i++)
             listLine.Add((lineController)Instantiate(line));
         for(int i=0; i< listDot.Count; i++)
         {
@@ -276,7 +276,7 @@ public class GameController : MonoBehaviour
             {
                 PlayerPrefs.SetInt("Level" + (level + 1) + "_" + mode, 1);
             }
-            else if (mode == 2 && level <= 50)
+            else if ((mode == 2 || mode == 3) && level <= 50)
             {
                 PlayerPrefs.SetInt("Level" + (level + 1) + "_" + mode, 1);
             }

@@ -112,7 +112,7 @@ public class ShipController : MonoBehaviour
                 textTime.text = "" + ((int)(TimeMax * 100 - myTime * 100) / 100) + ":" + ((int)(TimeMax * 100 - myTime * 100) % 100);
                 // Maps elapsed time to x from -4 up to 2.
                 transform.position = new Vector3(-4 + 6 * myTime / (TimeMax), transform.position.y, transform.position.z);
-                myTime += timeP;
+                myTime += Time.deltaTime;
 
                 if (timeP == 0 && !game.win)
                 {

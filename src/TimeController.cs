@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts play time in fixed 0.02 steps per frame, so it follows the frame count rather than real
-/// seconds, and it stops once the level is won.
+/// Counts play time in seconds, frame by frame, and stops once the level is won.
 /// </summary>
 public class TimeController : MonoBehaviour
 {
@@ -38,7 +37,7 @@ public class TimeController : MonoBehaviour
     {
         if (stop == false)
         {
-            timePlay += 0.02f;
+            timePlay += Time.deltaTime;
             if (GameController.mode == 1)
             {
                 // From hundredths: 123.45 gives hour 1, Second 23 and milisecond 45, so each field

@@ -213,9 +213,10 @@ public class ToaDoController : MonoBehaviour
                 {
                     Stack[++ds] = s;
                     a[d3, s]--;
-                    // The reverse count is decremented too, so one pass over a two-way line is
-                    // used up only once.
-                    a[s, d3]--;
+                    // For a two-way line the reverse count is decremented too, so one pass is used
+                    // up only once; a one-way line leaves the reverse count to a line going back.
+                    if (kiemTra(d3 - 1, s - 1) == 2)
+                        a[s, d3]--;
                     break;
 
                 }

@@ -77,6 +77,8 @@ public class dotDrawing : MonoBehaviour
     {
         if (col.gameObject.tag == "dot")
         {
+            // The dot's own callback sets stt too, but it may run after this one.
+            stt = col.gameObject.GetComponent<dotController>().stt;
             // A valid move restarts the segment at the hit dot, which becomes the new previous
             // dot.
             if (gm.checkListLine(sttTruoc, stt) > -1)

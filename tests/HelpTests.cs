@@ -9,7 +9,7 @@ public class HelpTests
     static string RunOut()
     {
         float time = Scenes.Levels()[1].listLevel[GameController.level - 1].Time;
-        Play.Do("frames " + (int)(time * 100 - 5));
+        Play.Do("frames " + (int)(time * 2 / Time.deltaTime - 5));
         Assert.False(GameController.gameOver);
         string said = Play.Do("frames 10");
         Assert.True(GameController.gameOver);
@@ -36,6 +36,12 @@ public class HelpTests
         Assert.Equal(2, Play.Find<ToaDoController>().mo);
         RunOut();
         Assert.Contains("StartScreen", Play.Do("frames 1", "click home", "show"));
+
+        // On a device at 25 frames a second the countdown and the clock still run in seconds.
+        gm = Play.Open(2, 1);
+        Time.deltaTime = 0.04f;
+        RunOut();
+        Assert.InRange(gm.timePlay.timePlay, gm.TimePlay, gm.TimePlay + 1);
     }
 
     [Fact]
@@ -79,7 +85,7 @@ public class HelpTests
     [Fact]
     public void EveryShippedLevelIsWonByFollowingItsHint()
     {
-        foreach ((int mode, int count) in new[] { (1, 50), (2, 29), (3, 1) })
+        foreach ((int mode, int count) in new[] { (1, 50), (2, 29), (3, 50) })
             for (int level = 1; level <= count; level++)
             {
                 GameController gm = Play.Open(mode, level, ("StarNumber", 20));

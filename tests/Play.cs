@@ -25,6 +25,7 @@ public static class Play
         GameController.mode = 1;
         dotController.First = true;
         UnityPurchasing.paying = false;
+        Time.deltaTime = 0.02f;
         output = new StringWriter();
         Console.SetOut(output);
         if (prefs.Length > 0)

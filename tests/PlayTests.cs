@@ -26,6 +26,13 @@ public class PlayTests
         Assert.Equal(3, gm.dotDraw.GetComponent<dotDrawing>().sttTruoc);
         Play.Do("key escape");
         Assert.True(Engine.quit);
+
+        // The pointer may hear a dot before the dot does: the move still takes the line to that dot.
+        gm = Play.Open(1, 1);
+        Play.Draw(1);
+        gm.dotDraw.GetComponent<dotDrawing>().OnTriggerEnter2D(gm.listDot[0].GetComponent<Collider2D>());
+        Assert.Equal(0, gm.listLine[1].check);
+        Assert.Equal(0, gm.dotDraw.GetComponent<dotDrawing>().sttTruoc);
     }
 
     [Fact]
@@ -68,7 +75,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void WinningLevel30OfMode1OpensMode2AndLevel50OfMode2OpensMode3()
+    public void WinningOpensTheNextLevelInEachModeAndLevel30Or50OpensMode2Or3()
     {
         GameController gm = Play.Open(1, 1);
         GameController.level = 30;
@@ -82,6 +89,10 @@ public class PlayTests
         GameController.level = 50;
         gm.openLevel();
         Assert.Equal(1, Play.Pref("mode3"));
+
+        gm = Play.Open(3, 1);
+        Play.Draw(Play.Answer());
+        Assert.Equal(1, Play.Pref("Level2_3"));
     }
 
     [Fact]

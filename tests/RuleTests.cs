@@ -39,6 +39,11 @@ public class RuleTests
         ToaDoController toaDo = Figure(new[] { 0, 1, 2, 3, 0 }, new[] { 1, 2, 3, 0, 2 }, new[] { 1, 1, 1, 1, 1 }, new[] { true, true, true, true, false }, 3);
         toaDo.Euler();
         Assert.Equal(new[] { 2, 0, 1, 2, 3, 0 }, toaDo.ListDapAn);
+
+        // Two one-way lines between the same dots, one each way: taking one leaves the other.
+        toaDo = Figure(new[] { 0, 1 }, new[] { 1, 0 }, new[] { 1, 1 }, new[] { true, true }, 1);
+        toaDo.Euler();
+        Assert.Equal(new[] { 0, 1, 0 }, toaDo.ListDapAn);
     }
 
     [Fact]

@@ -69,6 +69,12 @@ namespace UnityEngine
         public static void OpenURL(string url) { Console.WriteLine("Open URL: " + url); }
     }
 
+    public static class Time
+    {
+        /// <summary>Seconds from the last frame to this one: the engine runs 50 frames a second.</summary>
+        public static float deltaTime = 0.02f;
+    }
+
     public static class Input
     {
         public static Vector3 mousePosition { get { return Engine.mouse; } }
